@@ -1,0 +1,25 @@
+using Amaoto;
+
+namespace Taiko
+{
+    /// <summary>
+    /// Animates the character from a strip of 1039 numbered frames.
+    /// </summary>
+    class Donchan
+    {
+        public static Texture[] A = new Texture[1039];
+        public static Counter c = new Counter(0, 1039, 5000, true);
+
+        public void Draw()
+        {
+            c.Start();
+            // Every frame image is reloaded on each Draw call.
+            for (int i = 0; i < 1039; ++i)
+            {
+                A[i] = new Texture("Texture\\Enso\\Chara\\Normal\\" + i + ".png");
+            }
+            c.Tick();
+            A[c.Value].Draw(-50, -50);
+        }
+    }
+}
