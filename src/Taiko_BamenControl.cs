@@ -18,7 +18,8 @@ namespace Taiko
 			{"SongSelect", Bamen_SongSelect.Sakusei},
 			{"Enso", Bamen_Enso.Sakusei },
 			{"SongLoading", Bamen_SongLoading.Sakusei },
-			{"Result", Bamen_Result.Sakusei }
+			{"Result", Bamen_Result.Sakusei },
+			{"Entry", Bamen_Entry.Sakusei }
 		};
 
 		Taiko_BamenBase nowBamen;

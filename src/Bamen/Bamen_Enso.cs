@@ -1,6 +1,5 @@
 using System.Text;
 using Amaoto;
-using Amaoto.Keys;
 using TJADotNet.Format;
 
 namespace Taiko.Bamen
@@ -22,7 +21,7 @@ namespace Taiko.Bamen
 
 		Texture Ryou = new Texture("Texture\\Enso\\Judge.png");
 
-		TJAControl tja = new TJAControl(@"Songs\\");
+		TJAControl tja = new TJAControl(@"Songs/");
 
 		public static Texture[] A = new Texture[1039];
 		public static Counter c = new Counter(0, 1039, 5000, true);
@@ -31,7 +30,7 @@ namespace Taiko.Bamen
 		/// The chart is read from Songs using the selected title as the file name.
 		/// </summary>
 		TJADotNet.TJADotNet TJA = new TJADotNet.TJADotNet(System.IO.File.ReadAllText(
-			@"Songs\" + Bamen_SongSelect.now.Title + ".tja",
+			@"Songs/" + Bamen_SongSelect.now.Title + ".tja",
 			System.Text.Encoding.GetEncoding("Shift_JIS")));
 
 		/// <summary>

@@ -22,7 +22,7 @@ namespace Taiko.Bamen
         /// array length.
         /// </summary>
         Counter c = new Counter(H1, W1, T1, true);
-        static public TJAControl tja = new TJAControl(@"Songs\\");
+        static public TJAControl tja = new TJAControl(@"Songs/");
         int bg = DX.LoadGraph(@"Texture\SongSelect\Genre_Background\GenreBackground_4.png");
         int bar = DX.LoadGraph(@"Texture\SongSelect\Bar_0.png");
         int bar_center = DX.LoadGraph(@"Texture\SongSelect\Bar_Center_0.png");
