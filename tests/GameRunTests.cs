@@ -44,18 +44,22 @@ namespace Taiko.Tests
 		[Fact]
 		public void SongSelectSwitchesSongsAndEnterOpensPlayOnce()
 		{
-			var frames = Game.Run(Game.Empty(65).Concat(new[] { "37", "", "32", "28", "28", "28", "" }), out _);
+			// The mascot's 59 frames take about 71 frames of the game, so it goes round once first.
+			const int k = 145;
+			var frames = Game.Run(Game.Empty(k).Concat(new[] { "37", "", "32", "28", "28", "28", "" }), out _);
 
-			string first = CentreTitle(frames[64]);
-			Assert.Contains(CentreTitle(frames[65]), new[] { "Sample Beat", "はじめての太鼓" }.Where(title => title != first));
-			Assert.Contains("PlaySoundMem Sound/Ka.ogg 1 1", frames[65]);
-			Assert.Equal(first, CentreTitle(frames[67]));
-			Assert.Contains("PlaySoundMem Sound/Ka.ogg 1 1", frames[67]);
+			var mascot = frames.Skip(61).Take(k - 61).Select(frame => frame.Single(line => line.StartsWith("DrawGraph 20 580 ")));
+			Assert.Equal(59, mascot.Distinct().Count());
+			string first = CentreTitle(frames[k - 1]);
+			Assert.Contains(CentreTitle(frames[k]), new[] { "Sample Beat", "はじめての太鼓" }.Where(title => title != first));
+			Assert.Contains("PlaySoundMem Sound/Ka.ogg 1 1", frames[k]);
+			Assert.Equal(first, CentreTitle(frames[k + 2]));
+			Assert.Contains("PlaySoundMem Sound/Ka.ogg 1 1", frames[k + 2]);
 
-			var afterEnter = frames.Skip(68).SelectMany(frame => frame).ToList();
+			var afterEnter = frames.Skip(k + 3).SelectMany(frame => frame).ToList();
 			Assert.Single(afterEnter, "PlaySoundMem Sound/Don.ogg 1 1");
 			Assert.Single(afterEnter, line => line.StartsWith("LoadSoundMem Songs/"));
-			Assert.Contains(frames[68], line => line.StartsWith("LoadSoundMem Songs/" + first + ".ogg "));
+			Assert.Contains(frames[k + 3], line => line.StartsWith("LoadSoundMem Songs/" + first + ".ogg "));
 		}
 
 		[Fact]
@@ -68,9 +72,11 @@ namespace Taiko.Tests
 				(7000, 240, 2.0, 195), (7125, 240, 2.0, 195), (7250, 240, 2.0, 390), (7375, 240, 2.0, 390)
 			};
 			bool sampleFirst = new TJAControl(Path.Combine(Game.SrcDir, "Songs")).SelectItemList[0].Title == "Sample Beat";
-			var keys = Game.Empty(65).Concat(new[] { sampleFirst ? "" : "37", "", "28" }).Concat(Game.Empty(185))
+			// The character's 1039 frames take about 312 frames of the game, so they go round once
+			// before the hits.
+			var keys = Game.Empty(65).Concat(new[] { sampleFirst ? "" : "37", "", "28" }).Concat(Game.Empty(330))
 				.Concat(new[] { "33", "", "36", "", "32", "", "37", "", "1" });
-			var frames = Game.Run(keys, out _);
+			var frames = Game.Run(keys, out int exitCode);
 			const int enter = 67;
 
 			// The timer starts on the frame after the screen opens, at -3000 ms, and the clock runs
@@ -86,7 +92,8 @@ namespace Taiko.Tests
 			Assert.Equal(enter + 181, frames.FindIndex(frame => frame.Contains("PlaySoundMem Songs/Sample Beat.ogg 1 1")));
 
 			const string judge = "DrawRectGraph 545 205 0 0 135 90 Texture/Enso/Judge.png 1";
-			int hit = enter + 186;
+			Assert.Equal(0, exitCode);
+			int hit = enter + 331;
 			Assert.DoesNotContain(judge, frames.Take(hit).SelectMany(frame => frame));
 			Assert.Contains(judge, frames[hit]);
 			Assert.Contains("PlaySoundMem Sound/Don.ogg 1 1", frames[hit]);
