@@ -15,7 +15,7 @@ namespace TJADotNet
 
 		public Chart Chart { get; } = new Chart();
 
-		int course = 3;
+		int course = 3;  // Oni, for a chart with no COURSE
 		double time;     // microseconds from the start of the audio
 		double bpm;
 		double scroll;
