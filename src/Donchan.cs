@@ -8,7 +8,7 @@ namespace Taiko
     class Donchan
     {
         public static Texture[] A = new Texture[1039];
-        public static Counter c = new Counter(0, 1039, 5000, true);
+        public static Counter c = new Counter(0, 1038, 5000, true);
 
         public void Draw()
         {

@@ -24,7 +24,7 @@ namespace Taiko.Bamen
 		TJAControl tja = new TJAControl(@"Songs/");
 
 		public static Texture[] A = new Texture[1039];
-		public static Counter c = new Counter(0, 1039, 5000, true);
+		public static Counter c = new Counter(0, 1038, 5000, true);
 
 		/// <summary>
 		/// The chart is read from Songs using the selected title as the file name.

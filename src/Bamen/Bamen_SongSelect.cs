@@ -10,7 +10,7 @@ namespace Taiko.Bamen
     /// </summary>
     class Bamen_SongSelect : Taiko_BamenBase
     {
-        const long H1 = 0, W1 = 59, T1 = 20000;
+        const long H1 = 0, W1 = 58, T1 = 20000;
         float x = 0;
         float y = 0;
         int alpha=255;
@@ -42,8 +42,8 @@ namespace Taiko.Bamen
         {
             c.Start();
 
-            // The loop bound must match the A array size and the counter's end, or A[c.Value] goes
-            // out of range.
+            // The loop bound must match the A array size, one above the counter's end, or A[c.Value]
+            // goes out of range.
             for (int i=0;i<59;i++)
             {
                 A[i] = new Texture(@"Texture\SongSelect\Chara\Normal\"+i+".png");

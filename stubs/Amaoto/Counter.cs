@@ -43,7 +43,7 @@ namespace Amaoto
 
 		/// <summary>
 		/// Moves on by one for each whole interval since the last tick; a looping counter runs
-		/// begin..end-1, one that doesn't loop stops at end.
+		/// begin..end and starts again, one that doesn't loop stops at end.
 		/// </summary>
 		public void Tick()
 		{
@@ -55,7 +55,7 @@ namespace Amaoto
 			lastTick += steps * interval;
 			if (isLoop)
 			{
-				Value = begin + (Value - begin + steps) % (end - begin);
+				Value = begin + (Value - begin + steps) % (end - begin + 1);
 			}
 			else
 			{
