@@ -3,20 +3,21 @@ using DxLibDLL;
 namespace Taiko
 {
     /// <summary>
-    /// Each call loads a fresh sound handle before it plays.
+    /// Each sound is loaded once, and each call plays it again.
     /// </summary>
     class Taiko_Sound
     {
+        static int don = DX.LoadSoundMem("Sound\\Don.ogg");
+        static int kat = DX.LoadSoundMem("Sound\\Ka.ogg");
+
         public static void Don()
         {
-            int se = DX.LoadSoundMem("Sound\\Don.ogg");
-            DX.PlaySoundMem(se, DX.DX_PLAYTYPE_BACK);
+            DX.PlaySoundMem(don, DX.DX_PLAYTYPE_BACK);
         }
 
         public static void Kat()
         {
-            int se = DX.LoadSoundMem("Sound\\Ka.ogg");
-            DX.PlaySoundMem(se, DX.DX_PLAYTYPE_BACK);
+            DX.PlaySoundMem(kat, DX.DX_PLAYTYPE_BACK);
         }
 
     }

@@ -55,6 +55,7 @@ namespace Taiko.Tests
 			Assert.Contains("PlaySoundMem Sound/Ka.ogg 1 1", frames[k]);
 			Assert.Equal(first, CentreTitle(frames[k + 2]));
 			Assert.Contains("PlaySoundMem Sound/Ka.ogg 1 1", frames[k + 2]);
+			Assert.Single(frames.Take(k + 3).SelectMany(frame => frame), line => line.StartsWith("LoadSoundMem Sound/Ka.ogg "));
 
 			var afterEnter = frames.Skip(k + 3).SelectMany(frame => frame).ToList();
 			Assert.Single(afterEnter, "PlaySoundMem Sound/Don.ogg 1 1");
