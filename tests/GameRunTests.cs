@@ -96,7 +96,8 @@ namespace Taiko.Tests
 			Assert.Equal(0, exitCode);
 			int hit = enter + 331;
 			Assert.DoesNotContain(judge, frames.Take(hit).SelectMany(frame => frame));
-			Assert.Contains(judge, frames[hit]);
+			// The mark is drawn once a frame, however many notes the chart has.
+			Assert.Single(frames[hit], judge);
 			Assert.Contains("PlaySoundMem Sound/Don.ogg 1 1", frames[hit]);
 			Assert.Contains("PlaySoundMem Sound/Don.ogg 1 1", frames[hit + 2]);
 			Assert.Contains("PlaySoundMem Sound/Ka.ogg 1 1", frames[hit + 4]);

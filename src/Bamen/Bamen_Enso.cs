@@ -40,6 +40,7 @@ namespace Taiko.Bamen
 
 		Texture txNotes = new Texture("Notes.png");
 		Sound Song = new Sound("Songs\\" + Bamen_SongSelect.now.Title + ".ogg");
+		bool songStarted = false;
 		Input input = new Input();
 
 		Back back = new Back();
@@ -88,11 +89,12 @@ namespace Taiko.Bamen
 				MainTimer.Start();
 			}
 
-			// The song starts once the timer reaches zero, which lines the chart up with the
+			// The song starts once, when the timer reaches zero, which lines the chart up with the
 			// audio.
-			if (!Song.IsPlaying && MainTimer.Value >= 0)
+			if (!songStarted && MainTimer.Value >= 0)
 			{
 				Song.Play(true);
+				songStarted = true;
 			}
 			if (!Song.IsPlaying)
 			{
@@ -113,6 +115,29 @@ namespace Taiko.Bamen
 			txNotes.Draw(JudgeX, 290, new System.Drawing.Rectangle(0, 0, 195, 195));
 			txNotes.BlendMode = BlendMode.Default;
 
+			// The judge-mark count advances once a frame.
+			if (input.IsPushedKey((int)Keys.Key.F) || input.IsPushedKey((int)Keys.Key.J) || input.IsPushedKey((int)Keys.Key.D) || input.IsPushedKey((int)Keys.Key.K))
+			{
+				hidden = true;
+			}
+			else
+				if (count == 57)
+			{
+				hidden = false;
+			}
+			if (hidden)
+			{
+				if (count < 5)
+					Ryou.Draw(JudgeX + 25, 205, new System.Drawing.Rectangle(0, 0, 135, 90));
+
+				if (count > 2 && count < 60)
+					Ryou.Draw(JudgeX + 25, 215 , new System.Drawing.Rectangle(0, 0, 135, 90));
+
+				if (count > 58) count = 0;
+
+				count++;
+			}
+
 			// The notes are drawn from last to first, so earlier notes end up drawn on top.
 			for (int i = TJA.Chart.Courses[3].Chip.Common.Count - 1; i >= 0; --i)
 			{
@@ -123,30 +148,6 @@ namespace Taiko.Bamen
 				// due now sits on JudgeX, and notes that are already past get a negative delta and
 				// appear to the left.
 				int estimatedX = JudgeX + (int)(deltaTime * chip.BPM * chip.Scroll * 2.0 / 502.8594 * 1.50);
-
-				// This runs once per chip, so the judge-mark count advances many times in a single
-				// frame.
-				if (input.IsPushedKey((int)Keys.Key.F) || input.IsPushedKey((int)Keys.Key.J) || input.IsPushedKey((int)Keys.Key.D) || input.IsPushedKey((int)Keys.Key.K))
-				{
-					hidden = true;
-				}
-				else
-					if (count == 57)
-				{
-					hidden = false;
-				}
-				if (hidden)
-				{
-					if (count < 5)
-						Ryou.Draw(JudgeX + 25, 205, new System.Drawing.Rectangle(0, 0, 135, 90));
-
-					if (count > 2 && count < 60)
-						Ryou.Draw(JudgeX + 25, 215 , new System.Drawing.Rectangle(0, 0, 135, 90));
-
-					if (count > 58) count = 0;
-
-					count++;
-				}
 
 				if (chip.CanShow)
 				{
@@ -161,7 +162,7 @@ namespace Taiko.Bamen
 			back.BackGB();
 
 			// The title is right-aligned with a 20 pixel margin.
-			DxLibDLL.DX.DrawStringToHandle(1920 - (20 + DxLibDLL.DX.GetDrawStringWidthToHandle(Bamen_SongSelect.now.Title, Bamen_SongSelect.now.Title.Length, Font)), 20, Bamen_SongSelect.now.Title, 0xFFFFFF, Font);
+			DxLibDLL.DX.DrawStringToHandle(1920 - (20 + DxLibDLL.DX.GetDrawStringWidthToHandle(Bamen_SongSelect.now.Title, Encoding.GetEncoding("Shift_JIS").GetByteCount(Bamen_SongSelect.now.Title), Font)), 20, Bamen_SongSelect.now.Title, 0xFFFFFF, Font);
 		}
 
 		public override void Owari()
