@@ -13,10 +13,13 @@ namespace Taiko
         public void Draw()
         {
             c.Start();
-            // Every frame image is reloaded on each Draw call.
-            for (int i = 0; i < 1039; ++i)
+            // The frame images are loaded on the first Draw call.
+            if (A[0] == null)
             {
-                A[i] = new Texture("Texture\\Enso\\Chara\\Normal\\" + i + ".png");
+                for (int i = 0; i < 1039; ++i)
+                {
+                    A[i] = new Texture("Texture\\Enso\\Chara\\Normal\\" + i + ".png");
+                }
             }
             c.Tick();
             A[c.Value].Draw(-50, -50);
