@@ -69,15 +69,17 @@ namespace Taiko
                         strings.Append(ch);
                         break;
                     case ',':
-                        // The notes built here are kept only in a local variable, and the
-                        // collected characters are not cleared afterwards.
-                        var Notes = CreateNoteDuringMeasure(strings, new NoteInfo { BPM = 60, PivotTimeMillisec = timeMillisec });
-                        // This sets an absolute time rather than adding to it; at the default 60
-                        // BPM it is 240000 / 60 = 4000 ms.
-                        timeMillisec = (int)(60000 * 4 / StartBPM);
+                        notes.AddRange(CreateNoteDuringMeasure(strings, new NoteInfo { BPM = StartBPM, PivotTimeMillisec = timeMillisec }));
+                        measureLines.Add(new MeasureLine { TimeMillisec = timeMillisec });
+                        strings.Clear();
+                        // The next measure starts one measure later; at the default 60 BPM that is
+                        // 240000 / 60 = 4000 ms.
+                        timeMillisec += (int)(60000 * 4 / StartBPM);
 						break;
                 }
             }
+            Notes = notes.ToArray();
+            MeasureLines = measureLines.ToArray();
         }
     }
 }
