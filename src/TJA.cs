@@ -21,6 +21,7 @@ namespace Taiko
 				// The value group needs at least one character, so a line like "TITLE:" is
 				// skipped.
 				var re = new System.Text.RegularExpressions.Regex(@"(\S+):(.+)");
+				string genre = null;   // the GENRE value as read
 				while (!sr.EndOfStream)
 				{
 					var line = sr.ReadLine();
@@ -33,7 +34,7 @@ namespace Taiko
 								Title = match.Groups[2].Value;
 								break;
 							case "GENRE":
-								Genre = match.Groups[2].Value;
+								genre = match.Groups[2].Value;
 								break;
 							case "WAVE":
 								WaveFilePath = match.Groups[2].Value;
@@ -41,9 +42,9 @@ namespace Taiko
 							default:
 								break;
 						}
-						// This runs after every matched line, so Genre ends up wrapped in
-						// parentheses or set to "(未分類)" even when no GENRE line exists.
-						switch (Genre)
+						// This runs after every matched line, always from the GENRE value as read,
+						// so Genre is set to "(未分類)" even when no GENRE line exists.
+						switch (genre)
 							//テキストの表記に合わせて変えてください
 						{
 							case "ポップス"://ｼﾌﾄ
@@ -71,9 +72,7 @@ namespace Taiko
 								Genre = "(未分類)";
 								break;
 						}
-						// Genre has already been wrapped in parentheses above, so these bare names
-						// no longer match and the default color applies.
-						switch (Genre)
+						switch (genre)
 						{
 							case "ポップス"://ｼﾌﾄ
 								GenreColor = 52945;

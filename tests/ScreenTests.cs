@@ -29,10 +29,11 @@ namespace Taiko.Tests
 			var items = new TJAControl("Songs/").SelectItemList;
 
 			Assert.Equal(new[] { "Sample Beat", "はじめての太鼓" }, items.Select(item => item.Title).OrderBy(title => title));
-			// Every header line maps the genre again, so only a GENRE that is the last header line
-			// keeps its name.
-			Assert.Equal("(未分類)", items.Single(item => item.Title == "Sample Beat").Genre);
-			Assert.Equal("(ポップス)", items.Single(item => item.Title == "はじめての太鼓").Genre);
+			// Sample Beat has header lines after its GENRE; はじめての太鼓 has none.
+			var sample = items.Single(item => item.Title == "Sample Beat");
+			var first = items.Single(item => item.Title == "はじめての太鼓");
+			Assert.Equal(("(ゲーム＆バラエティー)", 13047173u), (sample.Genre, sample.GenreColor));
+			Assert.Equal(("(ポップス)", 52945u), (first.Genre, first.GenreColor));
 			Assert.Same(items[1], items[0].Next);
 			Assert.Same(items[1], items[0].Prev);
 			Assert.Same(items[0], items[1].Next);
