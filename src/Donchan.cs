@@ -7,22 +7,22 @@ namespace Taiko
     /// </summary>
     class Donchan
     {
-        public static Texture[] A = new Texture[1039];
-        public static Counter c = new Counter(0, 1038, 5000, true);
+        public static Texture[] CharaFrames = new Texture[1039];
+        public static Counter CharaCounter = new Counter(0, 1038, 5000, true);
 
         public void Draw()
         {
-            c.Start();
+            CharaCounter.Start();
             // The frame images are loaded on the first Draw call.
-            if (A[0] == null)
+            if (CharaFrames[0] == null)
             {
                 for (int i = 0; i < 1039; ++i)
                 {
-                    A[i] = new Texture("Texture\\Enso\\Chara\\Normal\\" + i + ".png");
+                    CharaFrames[i] = new Texture("Texture\\Enso\\Chara\\Normal\\" + i + ".png");
                 }
             }
-            c.Tick();
-            A[c.Value].Draw(-50, -50);
+            CharaCounter.Tick();
+            CharaFrames[CharaCounter.Value].Draw(-50, -50);
         }
     }
 }

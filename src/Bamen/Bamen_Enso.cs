@@ -13,7 +13,7 @@ namespace Taiko.Bamen
 		int don = DxLibDLL.DX.LoadSoundMem("Sound\\Don.ogg");
 		int ka = DxLibDLL.DX.LoadSoundMem("Sound\\Ka.ogg");
 		public static int Font = DxLibDLL.DX.CreateFontToHandle("FOT-大江戸勘亭流 Std E", 50, 1, 35, 1, 4);
-		bool hidden=false;
+		bool judgeShown=false;
 
 		int count = 0;
 
@@ -23,8 +23,8 @@ namespace Taiko.Bamen
 
 		TJAControl tja = new TJAControl(@"Songs/");
 
-		public static Texture[] A = new Texture[1039];
-		public static Counter c = new Counter(0, 1038, 5000, true);
+		public static Texture[] CharaFrames = new Texture[1039];
+		public static Counter CharaCounter = new Counter(0, 1038, 5000, true);
 
 		/// <summary>
 		/// The chart is read from Songs using the selected title as the file name.
@@ -52,16 +52,16 @@ namespace Taiko.Bamen
 
 		public override void Hajimari()
 		{
-			c.Start();
+			CharaCounter.Start();
 			for (int i = 0; i < 1039; ++i)
 			{
-				A[i] = new Texture("Texture\\Enso\\Chara\\Normal\\" + i + ".png");
+				CharaFrames[i] = new Texture("Texture\\Enso\\Chara\\Normal\\" + i + ".png");
 			}
 		}
 
 		public override void Koushin()
 		{
-			c.Tick();
+			CharaCounter.Tick();
 
 			input.Update();
 			int ka_L = (int)Keys.Key.D;
@@ -109,7 +109,7 @@ namespace Taiko.Bamen
 
 			back.BackGBUP();
 			back.Line();
-			A[c.Value].Draw(-50, -50);
+			CharaFrames[CharaCounter.Value].Draw(-50, -50);
 			JudgeX = 520;
 			txNotes.BlendMode = BlendMode.Add;
 			txNotes.Draw(JudgeX, 290, new System.Drawing.Rectangle(0, 0, 195, 195));
@@ -118,14 +118,14 @@ namespace Taiko.Bamen
 			// The judge-mark count advances once a frame.
 			if (input.IsPushedKey((int)Keys.Key.F) || input.IsPushedKey((int)Keys.Key.J) || input.IsPushedKey((int)Keys.Key.D) || input.IsPushedKey((int)Keys.Key.K))
 			{
-				hidden = true;
+				judgeShown = true;
 			}
 			else
 				if (count == 57)
 			{
-				hidden = false;
+				judgeShown = false;
 			}
-			if (hidden)
+			if (judgeShown)
 			{
 				if (count < 5)
 					Ryou.Draw(JudgeX + 25, 205, new System.Drawing.Rectangle(0, 0, 135, 90));
