@@ -53,8 +53,7 @@ namespace Taiko
 
                 // Escape ends the library, and the next ProcessMessage then stops the loop.
                 GameMain_Input.Update();
-                int key = (int)Amaoto.Keys.Key.Escape;
-                if (GameMain_Input.IsPushedKey(key))
+                if (GameMain_Input.IsPushedKey((int)Keys.Key.Escape))
                 {
                     DxLibDLL.DX.DxLib_End();
                 }

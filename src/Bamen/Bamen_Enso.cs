@@ -12,7 +12,7 @@ namespace Taiko.Bamen
 	{
 		int don = DxLibDLL.DX.LoadSoundMem("Sound\\Don.ogg");
 		int ka = DxLibDLL.DX.LoadSoundMem("Sound\\Ka.ogg");
-		public static int Font = DxLibDLL.DX.CreateFontToHandle("FOT-大江戸勘亭流 Std E", 50, 1, 35, 1, 4);
+		public static int Font = DxLibDLL.DX.CreateFontToHandle("FOT-大江戸勘亭流 Std E", 50, 1, DxLibDLL.DX.DX_FONTTYPE_ANTIALIASING_EDGE_8X8, 1, 4);
 		bool judgeShown=false;
 
 		int count = 0;
@@ -68,7 +68,6 @@ namespace Taiko.Bamen
 			int don_L = (int)Keys.Key.F;
 			int don_R = (int)Keys.Key.J;
 			int ka_R = (int)Keys.Key.K;
-			int Escape = (int)Keys.Key.Escape;
 
 			if (input.IsPushedKey(ka_L) || input.IsPushedKey(ka_R))
 			{
