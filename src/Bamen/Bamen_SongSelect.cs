@@ -10,18 +10,18 @@ namespace Taiko.Bamen
     /// </summary>
     class Bamen_SongSelect : Taiko_BamenBase
     {
-        const long H1 = 0, W1 = 58, T1 = 20000;
+        const long CharaBegin = 0, CharaEnd = 58, CharaInterval = 20000;
         float x = 0;
         float y = 0;
         int alpha=255;
         int add =-1;
         int count=0;
-        Texture[] A = new Texture[59];
+        Texture[] CharaFrames = new Texture[59];
         /// <summary>
         /// Counter runs over the 59 mascot frames (0 to 58), so its end must stay one below the
         /// array length.
         /// </summary>
-        Counter c = new Counter(H1, W1, T1, true);
+        Counter CharaCounter = new Counter(CharaBegin, CharaEnd, CharaInterval, true);
         static public TJAControl tja = new TJAControl(@"Songs/");
         int bg = DX.LoadGraph(@"Texture\SongSelect\Genre_Background\GenreBackground_4.png");
         int bar = DX.LoadGraph(@"Texture\SongSelect\Bar_0.png");
@@ -40,13 +40,13 @@ namespace Taiko.Bamen
         }
         public override void Hajimari()
         {
-            c.Start();
+            CharaCounter.Start();
 
-            // The loop bound must match the A array size, one above the counter's end, or A[c.Value]
-            // goes out of range.
+            // The loop bound must match the CharaFrames array size, one above the counter's end, or
+            // CharaFrames[CharaCounter.Value] goes out of range.
             for (int i=0;i<59;i++)
             {
-                A[i] = new Texture(@"Texture\SongSelect\Chara\Normal\"+i+".png");
+                CharaFrames[i] = new Texture(@"Texture\SongSelect\Chara\Normal\"+i+".png");
             }
             // Throws if no songs were loaded, since index 0 must exist.
             now = tja.SelectItemList[0];
@@ -55,7 +55,7 @@ namespace Taiko.Bamen
 
         public override void Koushin()
         {
-            c.Tick();
+            CharaCounter.Tick();
 
             if (Taiko_Nyuryoku.Singleton_pattern.Taiko_GetCount(28) == 1)
             {
@@ -110,7 +110,7 @@ namespace Taiko.Bamen
             DX.DrawGraph(0, 0, rc, (int)DX.TRUE);
             DX.SetDrawBlendMode(DX.DX_BLENDMODE_NOBLEND, 0);
             DX.DrawGraph(0, 0, nsb, (int)DX.TRUE);
-            A[c.Value].Draw(20, 580);
+            CharaFrames[CharaCounter.Value].Draw(20, 580);
 
             int width = 942;
             int height = 136;
