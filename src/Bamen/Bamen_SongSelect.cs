@@ -57,14 +57,14 @@ namespace Taiko.Bamen
         {
             CharaCounter.Tick();
 
-            if (Taiko_Nyuryoku.Singleton_pattern.Taiko_GetCount(28) == 1)
+            if (Taiko_Nyuryoku.Singleton_pattern.Taiko_GetCount((int)Keys.Key.Return) == 1)
             {
                 Taiko_Sound.Don();
                 Taiko_BamenControl.Singleton_pattern.ChangeBamen("Enso");
             }
-            // Key 32 and key 37 both flip between the same two songs, so with only two songs
-            // either direction gives the same result.
-            if (Taiko_Nyuryoku.Singleton_pattern.Taiko_GetCount(32) == 1)
+            // D and K both flip between the same two songs, so with only two songs either direction
+            // gives the same result.
+            if (Taiko_Nyuryoku.Singleton_pattern.Taiko_GetCount((int)Keys.Key.D) == 1)
             {
                 if (now == tja.SelectItemList[1])
                 {
@@ -76,7 +76,7 @@ namespace Taiko.Bamen
                 }
                 Taiko_Sound.Kat();
             }
-            if (Taiko_Nyuryoku.Singleton_pattern.Taiko_GetCount(37) == 1)
+            if (Taiko_Nyuryoku.Singleton_pattern.Taiko_GetCount((int)Keys.Key.K) == 1)
             {
                 if (now == tja.SelectItemList[0])
                 {
@@ -102,42 +102,40 @@ namespace Taiko.Bamen
             {
                 add = -add;
             }
-            DX.DrawGraph(0, 0, sb, (int)DX.TRUE);
-            DX.DrawGraph(0, 0, tb, (int)DX.TRUE);
+            DX.DrawGraph(0, 0, sb, DX.TRUE);
+            DX.DrawGraph(0, 0, tb, DX.TRUE);
             // Only the coin image is blended; the mode is reset right after so later draws stay
             // opaque.
             DX.SetDrawBlendMode(DX.DX_BLENDMODE_ALPHA, alpha);
-            DX.DrawGraph(0, 0, rc, (int)DX.TRUE);
+            DX.DrawGraph(0, 0, rc, DX.TRUE);
             DX.SetDrawBlendMode(DX.DX_BLENDMODE_NOBLEND, 0);
-            DX.DrawGraph(0, 0, nsb, (int)DX.TRUE);
+            DX.DrawGraph(0, 0, nsb, DX.TRUE);
             CharaFrames[CharaCounter.Value].Draw(20, 580);
 
             int width = 942;
             int height = 136;
             // Centres a 942 by 136 bar on a 1920 by 1080 screen, giving xa = 489 and ya = 472.
             int xa = 960 - width/2;
-            int xb = 960 + width / 2;
             int ya = 540 - height/2;
-            int yb = 540 + height / 2;
             int gap = 115;
             // DxLib expects the title length in Shift_JIS bytes, not in characters.
             var enc= System.Text.Encoding.GetEncoding("Shift_JIS");
 
-            DX.DrawGraph(0, 0, bar_center, (int)DX.TRUE);
+            DX.DrawGraph(0, 0, bar_center, DX.TRUE);
             DX.DrawStringToHandle(960 - DX.GetDrawStringWidthToHandle(now.Title, enc.GetByteCount(now.Title), Font) / 2, ya - DX.GetFontSizeToHandle(Font) / 2-20, now.Title, 0xffffff, Font);
 
             // Bars above the centre step 45 px left and 138 px up each, past a 115 px gap; the
             // ones below mirror this.
             for (int i = 1; i <= 5; i++)
             {
-                DX.DrawGraph(xa-45*i, ya-gap - 138*i, bar, (int)DX.TRUE);
-                DX.DrawGraph(xa - 45 * i, ya - gap - 138 * i, bar_white, (int)DX.TRUE);
+                DX.DrawGraph(xa-45*i, ya-gap - 138*i, bar, DX.TRUE);
+                DX.DrawGraph(xa - 45 * i, ya - gap - 138 * i, bar_white, DX.TRUE);
                 DX.DrawStringToHandle(960 - DX.GetDrawStringWidthToHandle(now.Title, enc.GetByteCount(now.Title), Font) / 2-45 * i, 540 - DX.GetFontSizeToHandle(Font) / 2 - gap - 138 * i, now.Title, 0xffffff, Font);
             }
             for (int i = 1; i <= 5; i++)
             {
-                DX.DrawGraph(xa + 45 * i, ya + gap + 138 * i, bar, (int)DX.TRUE);
-                DX.DrawGraph(xa + 45 * i, ya + gap + 138 * i, bar_white, (int)DX.TRUE);
+                DX.DrawGraph(xa + 45 * i, ya + gap + 138 * i, bar, DX.TRUE);
+                DX.DrawGraph(xa + 45 * i, ya + gap + 138 * i, bar_white, DX.TRUE);
                 DX.DrawStringToHandle(960 - DX.GetDrawStringWidthToHandle(now.Title, enc.GetByteCount(now.Title), Font) / 2+45*i, 540 - DX.GetFontSizeToHandle(Font) / 2 + gap+138*i, now.Title, 0xffffff, Font);
             }
 
