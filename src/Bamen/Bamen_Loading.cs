@@ -33,7 +33,7 @@ namespace Taiko.Bamen
 			DxLibDLL.DX.SetDrawMode(DxLibDLL.DX.DX_DRAWMODE_BILINEAR);   // 画像の拡大・縮小時の補間方法を設定
 
 			string DeviceCheck = "DONGLE\nBACKUP\nUS I／O\nCREDIT\nNETWORK\nUPDATER\nCARD READER-WRITER\nQR CODE READER";
-			string DeviceCheck1 = "　　正常\n　　正常\n　　正常\n　　正常\n　　正常\n　　正常\n　　正常\n　　正常";
+			string DeviceStatus = "　　正常\n　　正常\n　　正常\n　　正常\n　　正常\n　　正常\n　　正常\n　　正常";
 
 			// The count goes up only in Byoga, so the timing follows the frame rate.
 			if (loadcount < 60)
@@ -47,8 +47,8 @@ namespace Taiko.Bamen
 
 				// The status column starts to the right of the center by its own width, so the two
 				// columns sit on either side of x = 960.
-				DxLibDLL.DX.DrawStringToHandle(960 + DxLibDLL.DX.GetDrawStringWidthToHandle(DeviceCheck1,
-					DeviceCheck1.Length, Font), 260, DeviceCheck1, 0x00FF00, Font);
+				DxLibDLL.DX.DrawStringToHandle(960 + DxLibDLL.DX.GetDrawStringWidthToHandle(DeviceStatus,
+					DeviceStatus.Length, Font), 260, DeviceStatus, 0x00FF00, Font);
 
 				DxLibDLL.DX.DrawStringToHandle(960 - DxLibDLL.DX.GetDrawStringWidthToHandle("S12100-1-NA-MPR0-A18",
 						 "S12100-1-NA-MPR0-A18".Length, Font) + 170,
