@@ -62,7 +62,7 @@ namespace Taiko
                 {
                     case '1':
                     case '3':
-                        strings.Append((ch));
+                        strings.Append(ch);
                         break;
                     case '2':
                     case '4':
