@@ -7,7 +7,7 @@ using Xunit;
 namespace Taiko.Tests
 {
 	/// <summary>
-	/// The jobs reachable from the keys, through the built game.
+	/// What the keys reach in the built game.
 	/// </summary>
 	public class GameRunTests
 	{
